@@ -308,10 +308,9 @@ public class ButtonManager : MonoBehaviour {
 		// A chip is added only after the shake (chuaxoc false) and once a symbol is chosen;
 		// otherwise the click just selects the chip value.
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			// Balance check against the chip value only, not against tongtien already staked; for
-			// example, with yourMoney 3 a 5 chip shows the not-enough-money message and stakes
-			// nothing.
-			if (SingletonMono<GameManager>.instance.yourMoney < 1) {
+			// Balance check against tongtien already staked plus the chip value; for example, with
+			// yourMoney 3 a 5 chip shows the not-enough-money message and stakes nothing.
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 1) {
 				StartCoroutine(SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien());
 			} else {
 				// tongtien is increased before AddMoneyCard so the card is built from the new
@@ -326,7 +325,7 @@ public class ButtonManager : MonoBehaviour {
 		StartCoroutine(CheckChangeButtonImage(2));
 		SingletonMono<GameManager>.instance.menhGiaDangDanh = 2;
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			if (SingletonMono<GameManager>.instance.yourMoney < 2) {
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 2) {
 				StartCoroutine(SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien());
 			} else {
 				SingletonMono<GameManager>.instance.tongtien+=2;
@@ -339,7 +338,7 @@ public class ButtonManager : MonoBehaviour {
 		StartCoroutine(CheckChangeButtonImage(5));
 		SingletonMono<GameManager>.instance.menhGiaDangDanh = 5;
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			if (SingletonMono<GameManager>.instance.yourMoney < 5) {
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 5) {
 				StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
 			} else {
 				SingletonMono<GameManager>.instance.tongtien+=5;
@@ -352,7 +351,7 @@ public class ButtonManager : MonoBehaviour {
 		StartCoroutine(CheckChangeButtonImage(10));
 		SingletonMono<GameManager>.instance.menhGiaDangDanh = 10;
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			if (SingletonMono<GameManager>.instance.yourMoney < 10) {
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 10) {
 				StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
 			} else {
 				SingletonMono<GameManager>.instance.tongtien+=10;
@@ -365,7 +364,7 @@ public class ButtonManager : MonoBehaviour {
 		StartCoroutine(CheckChangeButtonImage(20));
 		SingletonMono<GameManager>.instance.menhGiaDangDanh = 20;
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			if (SingletonMono<GameManager>.instance.yourMoney < 20) {
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 20) {
 				StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
 			} else {
 				SingletonMono<GameManager>.instance.tongtien+=20;
@@ -382,7 +381,7 @@ public class ButtonManager : MonoBehaviour {
 		StartCoroutine(CheckChangeButtonImage(40));
 		SingletonMono<GameManager>.instance.menhGiaDangDanh = 40;
 		if (!disableButton && !SingletonMono<GameManager>.instance.chuaxoc && SingletonMono<GameManager>.instance.curChoice != null) {
-			if (SingletonMono<GameManager>.instance.yourMoney < 40) {
+			if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + 40) {
 				StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
 			} else {
 				SingletonMono<GameManager>.instance.tongtien+=40;
@@ -433,12 +432,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
 						// menhGiaDangDanh is 0 until a chip has been picked, so selecting a symbol
 						// before picking a chip stakes nothing.
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
@@ -477,12 +480,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
 						SingletonMono<GameManager>.instance.curCover.transform.localPosition = new Vector3 (0, -2, 0);
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
@@ -519,12 +526,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
 						SingletonMono<GameManager>.instance.curCover.transform.localPosition = new Vector3 (0, -2, 0);
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
@@ -561,12 +572,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
 						SingletonMono<GameManager>.instance.curCover.transform.localPosition = new Vector3 (0, -2, 0);
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
@@ -603,12 +618,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
 						SingletonMono<GameManager>.instance.curCover.transform.localPosition = new Vector3 (0, -2, 0);
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
@@ -648,12 +667,16 @@ public class ButtonManager : MonoBehaviour {
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
 						SingletonMono<GameManager>.instance.curCover.transform.localPosition = new Vector3 (0, -2, 0);
 						SingletonMono<GameManager>.instance.curChoice = this.gameObject;
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}
 					} else {
-						if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
+						if (SingletonMono<GameManager>.instance.yourMoney < SingletonMono<GameManager>.instance.tongtien + SingletonMono<GameManager>.instance.menhGiaDangDanh) {
+							StartCoroutine (SingletonMono<GameManager>.instance.ShowMessageBanKhongDuTien ());
+						} else if (SingletonMono<GameManager>.instance.menhGiaDangDanh > 0) {
 							SingletonMono<GameManager>.instance.tongtien += SingletonMono<GameManager>.instance.menhGiaDangDanh;
 							SingletonMono<GameManager>.instance.AddMoneyCard ();
 						}

@@ -146,7 +146,7 @@ public class ButtonManagerTests {
 		Host.Run("Tom");
 		Host.Run("Money10k");
 		Assert.Equal("11k", Find("card").GetComponent<Text>().text);
-		game.yourMoney = 3;
+		game.yourMoney = 15;
 		Host.Run("Money5k");
 		Assert.Equal(11, game.tongtien);
 		Assert.True(game.thongBaoKhongDuTien.activeSelf);
@@ -172,6 +172,11 @@ public class ButtonManagerTests {
 		Assert.Equal(4, game.loaidangdanh);
 		Assert.Equal(4, game.tongtien);
 		Assert.Single(Engine.objects, o => o.name == "cover");
+		game.yourMoney = 5;
+		Host.Run("Ca");
+		Assert.True(game.thongBaoKhongDuTien.activeSelf);
+		Host.Run("Ca");
+		Assert.Equal(4, game.tongtien);
 	}
 
 	[Fact]
