@@ -421,7 +421,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy(SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						// Parenting to this button puts the cover on the chosen symbol; scale is
 						// reset afterwards because reparenting can change it.
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
@@ -474,7 +474,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy(SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
 						SingletonMono<GameManager>.instance.curCover.name = "cover";	
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
@@ -520,7 +520,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy (SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
 						SingletonMono<GameManager>.instance.curCover.name = "cover";	
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
@@ -566,7 +566,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy (SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
 						SingletonMono<GameManager>.instance.curCover.name = "cover";	
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
@@ -612,7 +612,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy (SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
 						SingletonMono<GameManager>.instance.curCover.name = "cover";	
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
@@ -661,7 +661,7 @@ public class ButtonManager : MonoBehaviour {
 							Destroy (SingletonMono<GameManager>.instance.curCover);
 						}
 						GameObject cover = Resources.Load ("Prefabs/cover", typeof(GameObject)) as GameObject;
-						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate ((Object)cover, Vector3.zero, Quaternion.identity) as GameObject;
+						SingletonMono<GameManager>.instance.curCover = GameObject.Instantiate (cover, Vector3.zero, Quaternion.identity) as GameObject;
 						SingletonMono<GameManager>.instance.curCover.transform.parent = this.transform;
 						SingletonMono<GameManager>.instance.curCover.name = "cover";	
 						SingletonMono<GameManager>.instance.curCover.transform.localScale = Vector3.one;
